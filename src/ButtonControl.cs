@@ -26,8 +26,8 @@ public class ButtonControl : MonoBehaviour {
 			return;
 		transform.localScale = new Vector3(1, 1, 1);
 		
-		if(GameObject.Find("Sound") != null)
-			GameObject.Find("Sound").GetComponent<Sound>().PlayAudioClick();
+		if(GameObject.Find("BG") != null)
+			GameObject.Find("BG").GetComponent<Sound>().PlayAudioClick();
 		// SendMessage requires a receiver by default, so a misspelled name logs an error.
 		SendMessage(MethodCallback);
 	}

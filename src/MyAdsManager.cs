@@ -74,11 +74,12 @@ public class MyAdsManager : MonoBehaviour {
     public static void ShowInterStitial()
     {
         if(Application.isEditor) return;
-        // numAdsShow is never incremented in this code, so this cap of 4 never limits anything.
+        // Each interstitial shown is counted, so at most 4 are shown in a run.
         if (numAdsShow < 4)
         {
             if (interstitial.IsLoaded())
             {
+                numAdsShow++;
                 interstitial.Show();
             }
         }

@@ -13,7 +13,7 @@ public class MenuTests : Scene {
 	[Fact]
 	public void J1_SplashPlaysItsSoundThenTheMusicAndLoadsHome () {
 		Cam();
-		Sound sound = BG();
+		Sound sound = BG(false);
 		Watch();
 		Player.Frame();
 		Assert.True(sound.audio_NPT.isPlaying && !sound.audioBG.isPlaying);
@@ -39,8 +39,8 @@ public class MenuTests : Scene {
 
 	[Fact]
 	public void J2_EveryPressCopiesTheTouchEffectThere () {
-		Cam();
 		Sound sound = BG();
+		Cam();
 		sound.particlesTouch = Obj("Touch", 5, 5);
 		On(sound.particlesTouch);
 		Player.Press(new Vector2(2, 3));
@@ -81,9 +81,8 @@ public class MenuTests : Scene {
 
 	[Fact]
 	public void J4_SoundSettingTogglesTheMusicAndItsIcon () {
-		Cam();
 		Sound sound = BG();
-		sound.audioBG.Play();
+		Cam();
 		GameObject go = Box("SoundSetting");
 		SoundSetting setting = go.AddComponent<SoundSetting>();
 		setting.sprite_music = new Sprite();
@@ -108,8 +107,8 @@ public class MenuTests : Scene {
 
 	[Fact]
 	public void J5_MenuButtonGrowsOnHoverAndItsTapClicksAndCallsBack () {
-		Cam();
 		Sound sound = BG();
+		Cam();
 		Watch();
 		GameObject play = Button("Play");
 		Player.Move(new Vector2(0, 0));

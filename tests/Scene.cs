@@ -64,8 +64,9 @@ public class Scene {
 		return new AudioClip { name = name, length = length };
 	}
 
-	// "BG": the Sound object kept across levels, with its three sources.
-	public static Sound BG () {
+	// "BG": the Sound object kept across levels, with its three sources; unless asked not to, it has
+	// come through the splash, so the level is laid out after it.
+	public static Sound BG (bool splash = true) {
 		GameObject go = Obj("BG");
 		Sound s = go.AddComponent<Sound>();
 		s.audioBG = go.AddComponent<AudioSource>();
@@ -76,6 +77,7 @@ public class Scene {
 		s.audioClick.clip = Clip("click");
 		s.audio_NPT.clip = Clip("npt", 3);
 		On(go);
+		if (splash) Player.Run(5.1f);
 		return s;
 	}
 
@@ -124,13 +126,34 @@ public class Scene {
 		Player.Frame();
 	}
 
-	// Presses at one point and moves the pointer to another, a frame at each step.
-	public static void Drag (float x, float y, float toX, float toY, int steps = 1) {
+	// Presses at one point and moves the pointer to another, then a frame for the triggers.
+	public static void Drag (float x, float y, float toX, float toY) {
 		Player.Press(new Vector2(x, y));
 		Player.Frame();
-		for (int i = 1; i <= steps; i++) {
-			Player.Move(new Vector2(x + (toX - x) * i / steps, y + (toY - y) * i / steps));
-			Player.Frame();
-		}
+		Player.Move(new Vector2(toX, toY));
+		Player.Frame();
+		Player.Frame();
+	}
+
+	// A locked tool with its hint: ActiveToPlay unlocks it.
+	public static ActiveToPlay Tool () {
+		GameObject go = Box("Tool", 9, 9);
+		go.collider2D.enabled = false;
+		go.GetComponent<SpriteRenderer>().color = new Color(0.5f, 0.5f, 0.5f, 1);
+		ActiveToPlay tool = go.AddComponent<ActiveToPlay>();
+		tool.Help = Obj("ToolHelp");
+		On(go);
+		return tool;
+	}
+
+	public static bool Unlocked (ActiveToPlay tool) {
+		return tool.collider2D.enabled && tool.Help.activeSelf;
+	}
+
+	public static T Drap<T> (GameObject go) where T : MonoBehaviour, new() {
+		DrapItem item = go.AddComponent<DrapItem>();
+		item.typeAction = DrapItem.TypeAction.Drap;
+		item.positionDefaultToUse = go.transform.position;
+		return go.AddComponent<T>();
 	}
 }

@@ -23,7 +23,7 @@ public class FeedingTests : Scene {
 		binh.Control = control;
 		binh.HelpBinhsua = Obj("HelpBinhsua");
 		binh.HelpMilk = helpMilk;
-		Drap<DrapItem>(cup);
+		Drap(cup);
 		Child(straw, cup);
 		Onghut onghut = straw.AddComponent<Onghut>();
 		onghut.Cocsua = cup;

@@ -150,10 +150,16 @@ public class Scene {
 		return tool.collider2D.enabled && tool.Help.activeSelf;
 	}
 
-	public static T Drap<T> (GameObject go) where T : MonoBehaviour, new() {
+	// A Drap item that snaps back to where it stands.
+	public static DrapItem Drap (GameObject go) {
 		DrapItem item = go.AddComponent<DrapItem>();
 		item.typeAction = DrapItem.TypeAction.Drap;
 		item.positionDefaultToUse = go.transform.position;
+		return item;
+	}
+
+	public static T Drap<T> (GameObject go) where T : MonoBehaviour, new() {
+		Drap(go);
 		return go.AddComponent<T>();
 	}
 }

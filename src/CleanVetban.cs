@@ -42,10 +42,9 @@ public class CleanVetban : MonoBehaviour {
 				FinishAction(2);
 			}
 		}
-		else
+		else if(!finishAction3)
 		{
-			// Step 3 is checked again every frame after it finishes, so FinishAction(3) repeats
-			// while no "soapeff" exists.
+			// Step 3 runs once, when no "soapeff" is left.
 			if(GameObject.FindGameObjectWithTag("soapeff")==null)
 			{
 				FinishAction(3);

@@ -36,8 +36,8 @@ public class ItemChan : MonoBehaviour {
 		}
 		Destroy(Help) ;
 		GetComponent<TweenManager>().MoveToNewPosition() ;
-		// The collider stays enabled after a tap, so a second tap can start the move again.
-		collider2D.enabled = true ;
+		// The tap turns the collider off; the ActiveCollider event turns it back on.
+		collider2D.enabled = false ;
 		// The particles wait 1.5 seconds, about as long as the move takes.
 		Invoke("ShowParticle",1.5f) ;
 	}

@@ -106,11 +106,7 @@ namespace UnityEngine {
 		}
 
 		public void SendMessage(string methodName, SendMessageOptions options = SendMessageOptions.RequireReceiver) {
-			bool received = false;
-			foreach (Component c in components.ToArray()) {
-				if (c is MonoBehaviour) received |= Player.Call(c, methodName);
-			}
-			if (!received && options == SendMessageOptions.RequireReceiver) {
+			if (!Player.Send(this, methodName) && options == SendMessageOptions.RequireReceiver) {
 				Debug.LogError("SendMessage " + methodName + " has no receiver!");
 			}
 		}

@@ -108,7 +108,7 @@ namespace UnityEngine {
 
 		static List<MonoBehaviour> Behaviours() {
 			List<MonoBehaviour> list = new List<MonoBehaviour>();
-			foreach (GameObject go in objects.ToArray()) {
+			foreach (GameObject go in objects) {
 				foreach (Component c in go.components) {
 					if (c is MonoBehaviour) list.Add((MonoBehaviour)c);
 				}
@@ -149,10 +149,13 @@ namespace UnityEngine {
 			return true;
 		}
 
-		static void Send(GameObject go, string name, object argument = null) {
+		// Sends a message to every script of the object, disabled ones included; true if one had it.
+		internal static bool Send(GameObject go, string name, object argument = null) {
+			bool received = false;
 			foreach (Component c in go.components.ToArray()) {
-				if (c is MonoBehaviour) Call(c, name, argument);
+				if (c is MonoBehaviour) received |= Call(c, name, argument);
 			}
+			return received;
 		}
 
 		static List<Collider2D> Colliders() {

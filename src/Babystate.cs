@@ -25,7 +25,8 @@ public class BabyState : MonoBehaviour
 	public void SetStateBaby (int i)
 	{
 		// Values outside 0 to 3 do nothing. Smile and Drink fall back to SmileDf after 2 and 5
-		// seconds via Invoke.
+		// seconds via Invoke; a new state cancels a pending fall back.
+		CancelInvoke();
 		switch (i) {
 		case 0:
 			state = StateBaby.SmileDf;
@@ -41,8 +42,6 @@ public class BabyState : MonoBehaviour
 			state = StateBaby.Smile;
 			GetComponent<SoundEffect>().PlayAudioSmile();
 			SetAnimator(0,1,0);
-			// A pending RestoreState is not cancelled by a later state change, so it can reset a
-			// newer state early.
 			Invoke("RestoreState", 2f);
 			break;
 		case 3:

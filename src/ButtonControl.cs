@@ -37,6 +37,7 @@ public class ButtonControl : MonoBehaviour {
 
 	void HideBanner ()
 	{
+		MyAdsManager.HideBanner();
 	}
 	/// <summary>
 	/// Scene 0 marks the select screen as coming from Play.

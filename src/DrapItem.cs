@@ -166,8 +166,8 @@ public class DrapItem : MonoBehaviour {
             Help1.SetActive(true);
         }
         collider2D.enabled = true;
-        // Re-enables the collider again after one second, undoing a StopMove or DisableCollider
-        // that runs in the meantime.
+        // Re-enables the collider again after one second, unless a StopMove cancels it in the
+        // meantime.
         Invoke("ActiveCollider", 1);
 
         if(this.renderer != null)
@@ -188,6 +188,7 @@ public class DrapItem : MonoBehaviour {
     public void StopMove()
     {
         collider2D.enabled = false;
+        CancelInvoke();
         move = false;
         if (Help2 != null)
         {

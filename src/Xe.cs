@@ -12,7 +12,7 @@ public class Xe : MonoBehaviour {
 	public GameObject[] particles ;
 	void Awake()
 	{
-		// A stored "Scene" from 0 to 4 picks the cart's start x; other values leave the cart where
+		// A stored "Scene" from 0 to 5 picks the cart's start x; other values leave the cart where
 		// it is.
 		if(PlayerPrefs.GetInt("Scene") == 0)
 		{
@@ -31,6 +31,10 @@ public class Xe : MonoBehaviour {
 		else if(PlayerPrefs.GetInt("Scene") == 4)
 		{
 			transform.position = new Vector3(posLeft[4],transform.position.y,transform.position.z) ;
+		}
+		else if(PlayerPrefs.GetInt("Scene") == 5)
+		{
+			transform.position = new Vector3(posLeft[5],transform.position.y,transform.position.z) ;
 		}
 
 		// The index is read even when no position was set, so later moves start from the stored

@@ -141,7 +141,7 @@ public class HospitalTests : Scene {
 		On(tool, group, medicine);
 		Drag(-4, -3, 3, 0);
 		Assert.True(tool == null && medicine == null && group == null && next.activeSelf);
-		Assert.True(!close.audio.isPlaying && Plays(fx, fx.audio_DoneAction[0]));
+		Assert.True(!close.GetComponent<AudioSource>().isPlaying && Plays(fx, fx.audio_DoneAction[0]));
 		next.SetActive(false);
 		Tap(0, 0);
 		Assert.True(next.activeSelf);

@@ -1,4 +1,3 @@
-using Holoville.HOTween;
 using UnityEngine;
 using Xunit;
 
@@ -14,6 +13,11 @@ public class MechanicsTests : Scene {
 		Player.Run(0.2f);
 		Assert.Equal(BabyState.StateBaby.SmileDf, baby.state);
 		Assert.Equal(0, baby.MouthAni.GetInteger("state"));
+		baby.SetStateBaby(2);
+		Player.Run(1);
+		baby.SetStateBaby(3);
+		Player.Run(1.1f);
+		Assert.Equal(BabyState.StateBaby.Drink, baby.state);
 	}
 
 	[Fact]
@@ -38,6 +42,9 @@ public class MechanicsTests : Scene {
 		Assert.Equal(new Vector3(2, 0, 0), toy.transform.position);
 		Assert.Equal(0, toy.renderer.sortingOrder);
 		Assert.True(help1.activeSelf && !help2.activeSelf);
+		item.StopMove();
+		Player.Run(1.1f);
+		Assert.False(toy.collider2D.enabled);
 	}
 
 	[Fact]

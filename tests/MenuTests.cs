@@ -110,14 +110,17 @@ public class MenuTests : Scene {
 		Sound sound = BG();
 		Cam();
 		Watch();
+		On(Obj("LoadAdsApp").AddComponent<MyAdsManager>().gameObject);
 		GameObject play = Button("Play");
 		Player.Move(new Vector2(0, 0));
 		Player.Frame();
 		Assert.Equal(new Vector3(1.1f, 1.1f, 1), play.transform.localScale);
+		MyAdsManager.ShowBanner();
 		Tap(0, 0);
 		Assert.True(sound.audioClick.isPlaying);
 		Assert.Equal("SelectScreen", loaded);
 		Assert.Equal(0, PlayerPrefs.GetInt("Scene"));
+		Assert.False(BannerView.Latest.IsShowing);
 	}
 
 	[Fact]
@@ -160,6 +163,11 @@ public class MenuTests : Scene {
 		Assert.Equal(30, cart.transform.position.x);
 		Assert.Equal(31, view.transform.position.x);
 		Assert.True(!xe.particles[0].activeSelf && !xe.banhxe[0].enabled && next.collider2D.enabled);
+		PlayerPrefs.SetInt("Scene", 5);
+		GameObject last = Obj("Xe");
+		last.AddComponent<Xe>().posLeft = xe.posLeft;
+		On(last);
+		Assert.Equal(50, last.transform.position.x);
 	}
 
 	// The level select, the loading screen and the ad service, as the loading level holds them.

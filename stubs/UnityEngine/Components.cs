@@ -126,17 +126,15 @@ namespace UnityEngine {
 	// A world box at the object's position, scaled by the object's own localScale.
 	public class BoxCollider2D : Collider2D {
 		public Vector2 size = new Vector2(1, 1);
-		public Vector2 offset;
 
 		internal override void Bounds(out float minX, out float minY, out float maxX, out float maxY) {
 			Vector3 at = transform.position;
 			Vector3 scale = transform.localScale;
-			float x = at.x + offset.x * scale.x, y = at.y + offset.y * scale.y;
 			float halfWidth = size.x * Math.Abs(scale.x) / 2, halfHeight = size.y * Math.Abs(scale.y) / 2;
-			minX = x - halfWidth;
-			maxX = x + halfWidth;
-			minY = y - halfHeight;
-			maxY = y + halfHeight;
+			minX = at.x - halfWidth;
+			maxX = at.x + halfWidth;
+			minY = at.y - halfHeight;
+			maxY = at.y + halfHeight;
 		}
 	}
 

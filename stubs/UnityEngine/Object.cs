@@ -80,7 +80,6 @@ namespace UnityEngine {
 		public Collider2D collider2D { get { return GetComponent<Collider2D>(); } }
 		public Renderer renderer { get { return GetComponent<Renderer>(); } }
 		public Rigidbody2D rigidbody2D { get { return GetComponent<Rigidbody2D>(); } }
-		public AudioSource audio { get { return GetComponent<AudioSource>(); } }
 
 		// Activating an object wakes the components in it that never woke.
 		public void SetActive(bool value) {
@@ -136,8 +135,7 @@ namespace UnityEngine {
 		public string tag { get { return owner.tag; } set { owner.tag = value; } }
 		public Collider2D collider2D { get { return owner.collider2D; } }
 		public Renderer renderer { get { return owner.renderer; } }
-		public Rigidbody2D rigidbody2D { get { return owner.rigidbody2D; } }
-		public AudioSource audio { get { return owner.audio; } }
+		public AudioSource audio { get { return owner.GetComponent<AudioSource>(); } }
 
 		public T GetComponent<T>() where T : class {
 			return owner.GetComponent<T>();

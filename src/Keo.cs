@@ -32,7 +32,9 @@ public class Keo : MonoBehaviour {
 		GameObject.Find("BGScreen").GetComponent<SoundEffect>().StopAudioEffect();
 		// Gravity 1 lets the cut cord fall out of view.
 		Dayron.rigidbody2D.gravityScale = 1;
-		ItemBang.GetComponent<ShowHelpItem>().ShowHelp();
+		if(ItemBang != null) {
+			ItemBang.GetComponent<ShowHelpItem>().ShowHelp();
+		}
 		// Kep is destroyed here, not when placed, so it stays visible during the cut.
 		Destroy(this.Kep);
 		Destroy(parent);

@@ -86,11 +86,12 @@ public class MyAdsManager : MonoBehaviour {
     }
 
     /// <summary>
-    /// An interstitial is used only once, so a new one is created and loaded after each close, and
-    /// the handler is attached again.
+    /// An interstitial is used only once, so the closed one is destroyed and a new one is created
+    /// and loaded after each close, and the handler is attached again.
     /// </summary>
     public void HandleInterstitialClosed(object sender, System.EventArgs args)  
     {
+        interstitial.Destroy();
         interstitial = new InterstitialAd(INTERSTITITALID);
         interstitial.OnAdClosed += HandleInterstitialClosed;
         AdRequest request1 = new AdRequest.Builder().Build();

@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Group button: the first press disables its collider, shows one of its groups (chosen at random
-/// when there are two), and hides the others.
+/// Group button: the first press while no action or milk feeding is under way disables its collider,
+/// shows one of its groups (chosen at random when there are two), and hides the others.
 /// </summary>
 public class SelectGroup : MonoBehaviour {
 
@@ -43,10 +43,11 @@ public class SelectGroup : MonoBehaviour {
 
         transform.localScale = new Vector3(1,1,1);
 
-        if(FirstPress == false)
+        if(FirstPress == false && !Control.IsAction && !Control.IsMilk)
         {
             FirstPress = true;
-            // The collider is turned off after the first press, so the button works only once.
+            // The collider is turned off after the first press that shows a group, so the button
+            // works only once.
             collider2D.enabled = false;
         }
            

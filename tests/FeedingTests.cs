@@ -177,7 +177,10 @@ public class FeedingTests : Scene {
 		Assert.True(!other.activeSelf && !help.activeSelf && !select.collider2D.enabled);
 		control.IsMilk = true;
 		Tap(3, 0);
-		Assert.True(!busy.myGr[0].activeSelf && busy.Help == null);
+		Assert.True(!busy.myGr[0].activeSelf && busy.Help == null && busy.collider2D.enabled);
+		control.IsMilk = false;
+		Tap(3, 0);
+		Assert.True(busy.myGr[0].activeSelf);
 	}
 
 	[Fact]

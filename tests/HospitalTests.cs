@@ -80,6 +80,19 @@ public class HospitalTests : Scene {
 		Assert.True(State(cutTool) == 1 && Plays(fx, fx.audio_xanuoc) && bandage.activeSelf && !cutHelp.activeSelf);
 		Player.Run(4.1f);
 		Assert.True(target.rigidbody2D.gravityScale == 1 && bandageHelp.activeSelf && clampTool == null && cutTool == null);
+		GameObject cutTool2 = Box("KeoTool", -4, -3), scissors2 = Child(Box("Keo", -4, -3), cutTool2), clamp2 = Obj("Kep");
+		Drap(cutTool2);
+		Keo noBandage = scissors2.AddComponent<Keo>();
+		noBandage.parent = noBandage.Component1 = cutTool2;
+		noBandage.Target = noBandage.Dayron = target;
+		noBandage.Help = Obj("Help");
+		noBandage.Kep = clamp2;
+		On(cutTool2, scissors2);
+		Player.Release();
+		Player.Frame();
+		Drag(-4, -3, 3, 0);
+		Player.Run(4.1f);
+		Assert.True(cutTool2 == null && clamp2 == null);
 	}
 
 	[Fact]

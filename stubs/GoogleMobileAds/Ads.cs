@@ -60,6 +60,11 @@ namespace GoogleMobileAds.Api {
 			ShownCount++;
 			if (OnAdClosed != null) OnAdClosed(this, EventArgs.Empty);
 		}
+
+		// A destroyed interstitial has released its ad and can no longer be shown.
+		public void Destroy() {
+			loaded = false;
+		}
 	}
 
 	public class AdFailedToLoadEventArgs : EventArgs {

@@ -28,8 +28,7 @@ public class ButtonThoitrang : MonoBehaviour {
 			OJ_Disable.SetActive(false);
 		
 		if(particles != null) {
-			GameObject part;
-			part = (GameObject) Instantiate(particles);
+			Instantiate(particles);
 		}
 		Item.SetActive(true);
 		

@@ -38,8 +38,7 @@ public class Chan : MonoBehaviour {
 		render_chan.sprite = ImgChan;
 		render_Toc.sprite = ImgToc;
 		Chanfont.SetActive(true);
-		GameObject part;
-		part = (GameObject) Instantiate(particles);
+		Instantiate(particles);
 		Destroy(Help);
 		baby.SetStateBaby(2);
 		// Collider off so the finish sequence cannot run twice.

@@ -6,7 +6,6 @@ public class CheckOverlapWithMouth : MonoBehaviour {
 	Animator Ani;
 	public GameObject particles;
 	public bool IsChirlden;
-	GameObject tmp;
 	public ActiveToPlay NextControl;
 	public GameObject BTNext;
 	public GameObject[] others;
@@ -33,10 +32,9 @@ public class CheckOverlapWithMouth : MonoBehaviour {
 			if(!Control.GetComponent<Play1_Control>().IsEatting) {
 				if(!IsChirlden) {
 					IsChirlden = true;
-					tmp = this.gameObject;
-					// The copy is made before IsChirlden is set back, so it inherits the true
-					// value and the current field state.
-					Instantiate(tmp,Target.transform.position, Quaternion.identity);
+					// The copy is made after IsChirlden is set, so it inherits the true value
+					// and the current field state.
+					Instantiate(gameObject,Target.transform.position, Quaternion.identity);
 					Destroy( this.gameObject);
 				} else {
 					Control.GetComponent<Play1_Control>().IsEatting = true;
@@ -56,8 +54,7 @@ public class CheckOverlapWithMouth : MonoBehaviour {
 		GameObject .Find("BGScreen").GetComponent<SoundEffect>().StopAudioEffect();
 		
 		Control.GetComponent<Play1_Control>().IsEatting = false;
-		GameObject part;
-		part = (GameObject) Instantiate(particles);
+		Instantiate(particles);
 		if(NextControl != null)
 			NextControl.Active();
 		else {

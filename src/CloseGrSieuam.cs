@@ -16,8 +16,7 @@ public class CloseGrSieuam : MonoBehaviour {
 		if(NextItem != null)
 			NextItem.SetActive(true);
 		
-		GameObject part;
-		part = (GameObject) Instantiate(particles);
+		Instantiate(particles);
 		
 		// Destroying parent also destroys this object if it is a child, so every step above must
 		// come first.
@@ -42,8 +41,7 @@ public class CloseGrSieuam : MonoBehaviour {
 		if(NextItem != null)
 			NextItem.SetActive(true);
 		
-		GameObject part;
-		part = (GameObject) Instantiate(particles);
+		Instantiate(particles);
 		
 		Destroy (parent);
 	}

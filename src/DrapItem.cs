@@ -158,8 +158,7 @@ public class DrapItem : MonoBehaviour {
 
         // A lerp factor of 1 returns positionDefaultToUse exactly, so this is a jump, not a smooth
         // move.
-        Vector3 newPos = Vector3.Lerp(transform.position, positionDefaultToUse, 1);
-        transform.position = newPos;
+        transform.position = Vector3.Lerp(transform.position, positionDefaultToUse, 1);
 
         if (Help1 != null)
         {

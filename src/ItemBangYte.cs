@@ -24,8 +24,7 @@ public class ItemBangYte : MonoBehaviour {
 			collider2D.enabled = false;
 			Baby.SetStateBaby(2);
 			
-			GameObject part;
-			part = (GameObject) Instantiate(particles);
+			Instantiate(particles);
 			
 			this.Chan.GetComponent<ShowHelpItem>().ShowHelp();
 			

@@ -103,8 +103,7 @@ public class ItemSao : MonoBehaviour {
 		}
 		// With t = 1, Lerp returns positionDefaultToUse exactly, so the star jumps back with no
 		// animation.
-		Vector3 VPosition = Vector3.Lerp(transform.position,positionDefaultToUse,1);
-		transform.position = VPosition; 
+		transform.position = Vector3.Lerp(transform.position,positionDefaultToUse,1);
 		if(Help1 != null)
 		{
 			Help1.SetActive(true);

@@ -57,7 +57,7 @@ public class Loading : MonoBehaviour {
 
         // Scales the loading animation to the wait: with loadTime 5 the speed is 0.4. A loadTime
         // of 0 gives infinity here.
-        float animationShow = (2.0f/ (float)loadTime);
+        float animationShow = (2.0f/ loadTime);
         Debug.Log("animationShow " + animationShow);
 
         GameObject.Find("ImageLoad").GetComponent<Animator>().speed = animationShow;
@@ -95,7 +95,7 @@ public class Loading : MonoBehaviour {
 
     void docase2()
     {
-        float animationShow = 2.0f / (float)loadTime;
+        float animationShow = 2.0f / loadTime;
 
         GameObject.Find("ImageLoad").GetComponent<Animator>().speed = animationShow;
         GameObject.Find("ImageLoad").GetComponent<Animator>().enabled = true;

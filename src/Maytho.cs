@@ -23,8 +23,7 @@ public class Maytho : MonoBehaviour {
 		if(other.gameObject.name == Target.gameObject.name) {
 			GameObject .Find("BGScreen").GetComponent<SoundEffect>().PlayAudioFinishAction();
 			GameObject .Find("BGScreen").GetComponent<SoundEffect>().PlayAudioBeather();
-			GameObject part;
-			part = (GameObject) Instantiate(particles);
+			Instantiate(particles);
 			
 			parentTotal.GetComponent<TweenManager>().MoveToPositionDefault(true);
 			eff.SetActive(true);

@@ -56,8 +56,7 @@ public class Onghut : MonoBehaviour {
 		this.collider2D.enabled = true;
 		Control.DosuaDone = false;
 		
-		GameObject part;
-		part = (GameObject) Instantiate(particles);
+		Instantiate(particles);
 		// First finished drink unlocks NextControl[0], any later one NextControl[1]; the array
 		// needs at least two entries.
 		if(!FinishAction1) {

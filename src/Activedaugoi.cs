@@ -8,10 +8,8 @@ public class Activedaugoi : MonoBehaviour {
 	public GameObject[] daugoiChild;
 	public GameObject targetHead;
 	public Play3_Control ControlFinal;
-	private Vector3 tmp;
 	// Use this for initialization
 	void Start () {
-		tmp = transform.position;
 	}
 	
 	// Update is called once per frame

@@ -12,7 +12,6 @@ public class CleanVetban : MonoBehaviour {
 	private bool finishAction1;
 	private bool finishAction2;
 	private bool finishAction3;
-	private bool creatParticlesFinal;
 	// Use this for initialization
 	void Start () {
 	

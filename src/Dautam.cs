@@ -7,7 +7,6 @@ public class Dautam : MonoBehaviour {
 	public GameObject[] dautamChild;
 	public GameObject targetHead;
 	public Play3_Control ControlFinal;
-	private Vector3 tmp;
 	// Use this for initialization
 	void Start () {
 	}

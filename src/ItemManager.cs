@@ -5,7 +5,6 @@ public class ItemManager : MonoBehaviour {
 	public GameObject OJChi ;
 	public Sprite[] imgs ;
 	SpriteRenderer render ;
-	int size ;
 	public void ChangeItem(int index) 
 	{
 		if(Time.timeScale == 0)

@@ -30,7 +30,6 @@ public class MyAdsManager : MonoBehaviour {
         Application.OpenURL(myURL);
     }
 	
-	private static bool created = false;
     void Awake()
     {
         // Creation happens only once because the static banner is kept after scene loads.

@@ -10,7 +10,7 @@ public class DrapThuoc : MonoBehaviour {
 
 	// Use this for initialization
     SpriteRenderer render;
-    SpriteRenderer render1;
+    SpriteRenderer renderVetran;
 
     public GameObject Control;
 
@@ -23,7 +23,7 @@ public class DrapThuoc : MonoBehaviour {
 
 	void Awake () {
         render = GetComponent<SpriteRenderer>();
-        render1 = vetran.GetComponent<SpriteRenderer>();
+        renderVetran = vetran.GetComponent<SpriteRenderer>();
 
         // Needs an object named BGScreen with SoundEffect in the scene, or Awake throws.
         GameObject.Find("BGScreen").GetComponent<SoundEffect>().PlayAudioStar();
@@ -78,7 +78,7 @@ public class DrapThuoc : MonoBehaviour {
                         {
                             c = new Color(c.r, c.g, c.b, c.a - 0.01f);
                             render.color = c;
-                            render1.color = c;
+                            renderVetran.color = c;
                             GetComponent<SpriteRenderer>().color = c;
                         }
                         else

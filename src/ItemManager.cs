@@ -16,8 +16,8 @@ public class ItemManager : MonoBehaviour {
 		render.sprite = imgs[index];
 		// The upper bound is excluded, giving 0 or 1, so the smile sound plays about half the
 		// time.
-		int aaa = Random.Range(0,2) ;
-		if(aaa == 1)
+		int n = Random.Range(0,2) ;
+		if(n == 1)
 		{
 			GameObject.Find("Baby").GetComponent<SoundEffect>().PlayAudioSmile() ;
 		}

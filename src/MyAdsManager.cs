@@ -19,7 +19,7 @@ public class MyAdsManager : MonoBehaviour {
     /// Placeholder ad unit IDs.
     /// </summary>
     private static string BANNERID = "ca-app-pub-0000000000000000/0000000000";
-    private static string INTERSTITITALID = "ca-app-pub-0000000000000000/0000000000";
+    private static string INTERSTITIALID = "ca-app-pub-0000000000000000/0000000000";
     public static string myURL = "market://search?q=pub:Sample+Publisher";
 
     private static int numAdsShow = 0;
@@ -39,7 +39,7 @@ public class MyAdsManager : MonoBehaviour {
         request = new AdRequest.Builder().Build();
         bannerView.LoadAd(request);
 
-        interstitial = new InterstitialAd(INTERSTITITALID);
+        interstitial = new InterstitialAd(INTERSTITIALID);
         interstitial.OnAdClosed += HandleInterstitialClosed;  
         AdRequest request1 = new AdRequest.Builder().Build();
         interstitial.LoadAd(request1);
@@ -91,7 +91,7 @@ public class MyAdsManager : MonoBehaviour {
     public void HandleInterstitialClosed(object sender, System.EventArgs args)  
     {
         interstitial.Destroy();
-        interstitial = new InterstitialAd(INTERSTITITALID);
+        interstitial = new InterstitialAd(INTERSTITIALID);
         interstitial.OnAdClosed += HandleInterstitialClosed;
         AdRequest request1 = new AdRequest.Builder().Build();
         interstitial.LoadAd(request1);
